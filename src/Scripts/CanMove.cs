@@ -1,0 +1,5 @@
+public enum CanMove
+{
+    yes,
+    not
+}
