@@ -87,7 +87,7 @@ public class JobTests
     {
         string output = Run("mode AngleBetweenLinesMode\nclick 10 0\nclick 0 0\nclick 0 10\nmode StandardRayMode\nclick 0 0\nclick 0 -5\nmode StandardSectionMode\nclick 10 0\nclick -10 0\nmode AngleBetweenLinesMode\nclick 0 -3\nclick 5 0\n");
         Assert.Contains("number not at 13.952833, 13.952833 \"1.571\"", output);
-        Assert.Contains("\"-1.571\"", output);
+        Assert.Contains("number not at -13.952833, -13.952833 \"-1.571\"", output);
     }
 
     [Fact]
@@ -111,6 +111,6 @@ public class JobTests
     [Fact]
     public void NoPointWhereTheModeMakesNone()
     {
-        Assert.Equal("", Run("mode LineSymmetryMode\nclick 0 5\n"));
+        Assert.DoesNotContain("at 0.000000, 5.000000", Run("mode StandardSectionMode\nclick -10 0\nclick 10 0\nmode LineSymmetryMode\nclick 5 0\nclick 0 5\n"));
     }
 }
