@@ -20,13 +20,13 @@ public class AreaOfTriangleMode : DrawMode
         Vector A = parameters[0][0], B = parameters[1][0], C = parameters[2][0];
         Section AB = new(A, B), BC = new(B, C), CA = new(C, A);
         double angle = Math.PI - AB.GetAbsAngleFromLine(new Line(A, C)) - BC.GetAbsAngleFromLine(new Line(B, A)) - CA.GetAbsAngleFromLine(new Line(C, B));
-        while (angle > 4 * Math.Asin(1))
+        while (angle > 2 * Math.PI)
         {
-            angle -= 4 * Math.Asin(1);
+            angle -= 2 * Math.PI;
         }
         while (angle < 0)
         {
-            angle += 4 * Math.Asin(1);
+            angle += 2 * Math.PI;
         }
 
         Vector[] v = Intersector.Intersect(new Line(A, BC.GetMiddle()), new Line(B, CA.GetMiddle()));
