@@ -64,12 +64,10 @@ public struct Vector
 
     public readonly override bool Equals(object other)
     {
-        if (other is not Vector)
+        if (other is not Vector otherVector)
         {
             return false;
         }
-        
-        Vector otherVector = (Vector)other;
         return x == otherVector.x && y == otherVector.y;
     }
 
