@@ -7,7 +7,7 @@ public class GeometryTests
 {
     private static void Near(Vector expected, Vector actual)
     {
-        Assert.True((expected - actual).Size() < 1e-12, $"{expected} != {actual}");
+        Assert.True((expected - actual).SquaredSize() < 1e-12, $"{expected} != {actual}");
     }
 
     private static double Distance(Vector a, Vector b)

@@ -70,7 +70,7 @@ public abstract class DrawMode
             }
             bool curve = !(GetObjectType.point | GetObjectType.number).HasFlag(whatIsThat.type);
             double distance = curve ? Distance(mouse, whatIsThat.gameObject.GetComponent<LineRenderer>())
-                : Math.Sqrt((mouse - whatIsThat.gameObject.transform.localPosition).Size());
+                : Math.Sqrt((mouse - whatIsThat.gameObject.transform.localPosition).SquaredSize());
             double score = curve ? distance + pickDistance : distance;
             if (distance <= pickDistance && score < best)
             {
@@ -88,8 +88,8 @@ public abstract class DrawMode
         {
             Vector from = new Vector(lineRenderer.GetPosition(i - 1));
             Vector along = lineRenderer.GetPosition(i) - from, toPoint = point - from;
-            double part = along.Size() == 0 ? 0 : Math.Clamp((toPoint.x * along.x + toPoint.y * along.y) / along.Size(), 0, 1);
-            distance = Math.Min(distance, Math.Sqrt((toPoint - along * part).Size()));
+            double part = along.SquaredSize() == 0 ? 0 : Math.Clamp((toPoint.x * along.x + toPoint.y * along.y) / along.SquaredSize(), 0, 1);
+            distance = Math.Min(distance, Math.Sqrt((toPoint - along * part).SquaredSize()));
         }
         return distance;
     }

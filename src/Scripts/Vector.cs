@@ -110,7 +110,7 @@ public struct Vector
         return $"{x:0.000000}, {y:0.000000}";
     }
 
-    public double Size()
+    public double SquaredSize()
     {
         return x * x + y * y;
     }

@@ -30,7 +30,7 @@ namespace LobachevskiyFunctions
             {
                 Complex z = x.ApplyInverse(root[0], root[1]);
                 if (z.Magnitude < 1 && x.Contains(z) && y.Contains(z)
-                    && (points.Length == 0 || (points[0] - Figure.ToVector(z)).Size() > Figure.R * Figure.R * 1e-12))
+                    && (points.Length == 0 || (points[0] - Figure.ToVector(z)).SquaredSize() > Figure.R * Figure.R * 1e-12))
                 {
                     Array.Resize(ref points, points.Length + 1);
                     points[^1] = Figure.ToVector(z);
