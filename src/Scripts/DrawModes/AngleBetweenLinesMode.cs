@@ -68,8 +68,8 @@ public class AngleBetweenLinesMode : DrawMode
         {
             bisector = -bisector;
         }
-        double add = 21 / Camera.main.orthographicSize;
-        Vector point = Intersector.Intersect(bisector, new Circle(vs[0], 5 * add))[0];
+        double zoom = 21 / Camera.main.orthographicSize;
+        Vector point = Intersector.Intersect(bisector, new Circle(vs[0], 5 * zoom))[0];
         textMeshPro.text = $"{angle:0.000}";
         parameters[^1][0] = new Vector(angle, 1); 
         gameObject.transform.localPosition = point.ToVector3();
